@@ -41,6 +41,7 @@ public class GameManager : MonoBehaviour
         // z is dropped, so the start position's z is 0 rather than questionPos.z.
         Vector3 oldPos = new Vector3(questionPos.x + x, questionPos.y + y);
         Vector3 oldRot = new Vector3(questionRot.x, questionRot.y, questionRot.z + z);
+        StopAllCoroutines();
         StartCoroutine(moveQuestion(oldPos, oldRot));
 
         // Swatches from the last round must be destroyed before new ones are added. Their click

@@ -77,6 +77,7 @@ public class MonoBehaviour : Component
     readonly List<IEnumerator> coroutines = new();
     bool started;
     public void StartCoroutine(IEnumerator routine) { if (routine.MoveNext()) coroutines.Add(routine); }
+    public void StopAllCoroutines() => coroutines.Clear();
     public void PlayFrame()
     {
         var running = coroutines.ToArray();
