@@ -53,10 +53,10 @@ public class GameManager : MonoBehaviour
         answers.Clear();
 
         // question color.
-        float q = Random.Range(0.0f, 1.0f);
-        float w = Random.Range(0.0f, 1.0f);
-        float e = Random.Range(0.0f, 1.0f);
-        currentColor = new Color(q, w, e);
+        float r = Random.Range(0.0f, 1.0f);
+        float g = Random.Range(0.0f, 1.0f);
+        float b = Random.Range(0.0f, 1.0f);
+        currentColor = new Color(r, g, b);
         question.color = currentColor;
 
         // answers.
@@ -65,11 +65,11 @@ public class GameManager : MonoBehaviour
         {
             GameObject answer = Instantiate(AnswerTemplate.gameObject, answerGroup);
             answer.SetActive(true);
-            float IQ = Random.Range(-0.1f, 0.1f);
-            float IW = Random.Range(-0.1f, 0.1f);
-            float IE = Random.Range(-0.1f, 0.1f);
+            float dr = Random.Range(-0.1f, 0.1f);
+            float dg = Random.Range(-0.1f, 0.1f);
+            float db = Random.Range(-0.1f, 0.1f);
             // Channels can go outside 0..1 here, e.g. r=0.05 plus -0.1 gives -0.05.
-            Color wrongColor = new Color(currentColor.r + IQ, currentColor.g + IW, currentColor.b + IE);
+            Color wrongColor = new Color(currentColor.r + dr, currentColor.g + dg, currentColor.b + db);
             answer.GetComponent<Image>().color = wrongColor;
             int index = i;
             // Copying i into index gives each listener its own value. Capturing the loop variable
