@@ -39,10 +39,10 @@ public class GameManager : MonoBehaviour
         float y = Random.Range(200.0f, 450.0f);
         float z = Random.Range(90.0f, 359.0f);
         // z is dropped, so the start position's z is 0 rather than questionPos.z.
-        Vector3 oldPos = new Vector3(questionPos.x + x, questionPos.y + y);
-        Vector3 oldRot = new Vector3(questionRot.x, questionRot.y, questionRot.z + z);
+        Vector3 startPos = new Vector3(questionPos.x + x, questionPos.y + y);
+        Vector3 startRot = new Vector3(questionRot.x, questionRot.y, questionRot.z + z);
         StopAllCoroutines();
-        StartCoroutine(moveQuestion(oldPos, oldRot));
+        StartCoroutine(moveQuestion(startPos, startRot));
 
         // Swatches from the last round must be destroyed before new ones are added. Their click
         // handlers still test against correctAnswer.
