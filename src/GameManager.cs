@@ -96,9 +96,9 @@ public class GameManager : MonoBehaviour
             // Lerp clamps t to 0..1, so from 1.0s to 1.5s the shape just holds full alpha at its
             // rest pose. Alpha restarts at 0 on every frame, so colour changes made mid-fade are
             // kept.
-            question.color = Color.Lerp(oldColor, newColor, i / (1.0f));
-            question.transform.localPosition = Vector3.Lerp(pos, questionPos, i / (1.0f));
-            question.transform.localEulerAngles = Vector3.Lerp(rot, questionRot, i / (1.0f));
+            question.color = Color.Lerp(oldColor, newColor, i / 1.0f);
+            question.transform.localPosition = Vector3.Lerp(pos, questionPos, i / 1.0f);
+            question.transform.localEulerAngles = Vector3.Lerp(rot, questionRot, i / 1.0f);
             i += Time.deltaTime;
             yield return null;
         }
